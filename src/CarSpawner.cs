@@ -16,18 +16,18 @@ public class CarSpawner : Script
     string text;
     //----MENU CONTROLS----
 
-    Keys enable;
+    Keys carbonizzareKey;
     //----MENU CONTROLS----
-    Keys activate;
-    Keys start;
-    Keys fire;
-    Keys fox;
-    Keys butt;
-    Keys stuff;
-    Keys oogle;
-    Keys booty;
-    Keys missme;
-    Keys game;
+    Keys buzzardKey;
+    Keys removeWantedLevelKey;
+    Keys ruiner2000Key;
+    Keys zentornoKey;
+    Keys bati2Key;
+    Keys le7bKey;
+    Keys blazer5Key;
+    Keys sanchezKey;
+    Keys shotaroKey;
+    Keys fixAndCleanCarKey;
     //Settings Ends
 
     public CarSpawner()
@@ -43,17 +43,17 @@ public class CarSpawner : Script
 
         // Values come from the [Settings] section of the ini; a missing entry falls back to the
         // default key given here.
-        enable = config.GetValue<Keys>("Settings", "Spawn Carbonizzare", Keys.J);
-        fire = config.GetValue<Keys>("Settings", "Spawn Ruiner 2000", Keys.NumPad0);
-        fox = config.GetValue<Keys>("Settings", "Spawn Zentorno", Keys.NumPad1);
-        butt = config.GetValue<Keys>("Settings", "Spawn Bati2", Keys.NumPad2);
-        stuff = config.GetValue<Keys>("Settings", "Spawn Le7b", Keys.NumPad3);
-        oogle = config.GetValue<Keys>("Settings", "Spawn Blazer5", Keys.NumPad4);
-        booty = config.GetValue<Keys>("Settings", "Spawn Sanchez", Keys.NumPad5);
-        missme = config.GetValue<Keys>("Settings", "Spawn Shotaro", Keys.NumPad6);
-        activate = config.GetValue<Keys>("Settings", "Spawn Buzzard", Keys.K);
-        start = config.GetValue<Keys>("Settings", "Remove Wanted Level", Keys.L);
-        game = config.GetValue<Keys>("Settings", "Fix And Clean Car", Keys.I);
+        carbonizzareKey = config.GetValue<Keys>("Settings", "Spawn Carbonizzare", Keys.J);
+        ruiner2000Key = config.GetValue<Keys>("Settings", "Spawn Ruiner 2000", Keys.NumPad0);
+        zentornoKey = config.GetValue<Keys>("Settings", "Spawn Zentorno", Keys.NumPad1);
+        bati2Key = config.GetValue<Keys>("Settings", "Spawn Bati2", Keys.NumPad2);
+        le7bKey = config.GetValue<Keys>("Settings", "Spawn Le7b", Keys.NumPad3);
+        blazer5Key = config.GetValue<Keys>("Settings", "Spawn Blazer5", Keys.NumPad4);
+        sanchezKey = config.GetValue<Keys>("Settings", "Spawn Sanchez", Keys.NumPad5);
+        shotaroKey = config.GetValue<Keys>("Settings", "Spawn Shotaro", Keys.NumPad6);
+        buzzardKey = config.GetValue<Keys>("Settings", "Spawn Buzzard", Keys.K);
+        removeWantedLevelKey = config.GetValue<Keys>("Settings", "Remove Wanted Level", Keys.L);
+        fixAndCleanCarKey = config.GetValue<Keys>("Settings", "Fix And Clean Car", Keys.I);
     }
 
     void OnTick(object sender, EventArgs e)
@@ -73,7 +73,7 @@ public class CarSpawner : Script
     /// </summary>
     void OnKeyUp(object sender, KeyEventArgs e)
     {
-        if (e.KeyCode == enable)
+        if (e.KeyCode == carbonizzareKey)
         {
             // The spawn point is 5 units along the player's facing direction. For example,
             // standing at (0,0,0) facing +Y gives (0,5,0).
@@ -85,7 +85,7 @@ public class CarSpawner : Script
 
 
         }
-        if (e.KeyCode == fire)
+        if (e.KeyCode == ruiner2000Key)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
             Ped player = Game.Player.Character;
@@ -94,7 +94,7 @@ public class CarSpawner : Script
             
 
         }
-            if (e.KeyCode == fox)
+        if (e.KeyCode == zentornoKey)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
             Ped player = Game.Player.Character;
@@ -102,7 +102,7 @@ public class CarSpawner : Script
             UI.Notify("Zentorno Spawned");
 
         }
-        if (e.KeyCode == butt)
+        if (e.KeyCode == bati2Key)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
             Ped player = Game.Player.Character;
@@ -110,7 +110,7 @@ public class CarSpawner : Script
             UI.Notify("Bati2 Spawned");
   
         }
-        if (e.KeyCode == stuff)
+        if (e.KeyCode == le7bKey)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
             Ped player = Game.Player.Character;
@@ -118,7 +118,7 @@ public class CarSpawner : Script
             UI.Notify("Le7b Spawned");
 
         }
-        if (e.KeyCode == activate)
+        if (e.KeyCode == buzzardKey)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
             Ped player = Game.Player.Character;
@@ -126,7 +126,7 @@ public class CarSpawner : Script
             UI.Notify("Buzzard Spawned");
 
         }
-        if (e.KeyCode == oogle)
+        if (e.KeyCode == blazer5Key)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
             Ped player = Game.Player.Character;
@@ -134,7 +134,7 @@ public class CarSpawner : Script
             UI.Notify("Blazer5 Spawned");
 
         }
-        if (e.KeyCode == booty)
+        if (e.KeyCode == sanchezKey)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
             Ped player = Game.Player.Character;
@@ -142,7 +142,7 @@ public class CarSpawner : Script
             UI.Notify("Sanchez Spawned");
 
         }
-        if (e.KeyCode == missme)
+        if (e.KeyCode == shotaroKey)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
             Ped player = Game.Player.Character;
@@ -150,7 +150,7 @@ public class CarSpawner : Script
             UI.Notify("Shotaro Spawned");
 
         }
-        if (e.KeyCode == start)
+        if (e.KeyCode == removeWantedLevelKey)
         {
             if (Game.Player.WantedLevel == 0)
             {
@@ -163,7 +163,7 @@ public class CarSpawner : Script
             // The notification appears even when the wanted level was already zero.
             UI.Notify("Wanted Level Removed");
         }
-        if (e.KeyCode == game)
+        if (e.KeyCode == fixAndCleanCarKey)
         {
             var Car = Game.Player.Character.CurrentVehicle;
             // CurrentVehicle is null when the player is on foot; then nothing is repaired and no
