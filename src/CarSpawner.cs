@@ -78,7 +78,6 @@ public class CarSpawner : Script
             // The spawn point is 5 units along the player's facing direction. For example,
             // standing at (0,0,0) facing +Y gives (0,5,0).
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
-            Ped player = Game.Player.Character;
             Vehicle Carbonizzare = World.CreateVehicle(VehicleHash.Carbonizzare, vPosition);
             UI.Notify("Carbonizzare Spawned");
             
@@ -88,7 +87,6 @@ public class CarSpawner : Script
         if (e.KeyCode == ruiner2000Key)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
-            Ped player = Game.Player.Character;
             Vehicle Ruiner2000 = World.CreateVehicle(VehicleHash.Ruiner2000, vPosition);
             UI.Notify("Ruiner 2000 Spawned");
             
@@ -97,7 +95,6 @@ public class CarSpawner : Script
         if (e.KeyCode == zentornoKey)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
-            Ped player = Game.Player.Character;
             Vehicle Zentorno = World.CreateVehicle(VehicleHash.Zentorno, vPosition);
             UI.Notify("Zentorno Spawned");
 
@@ -105,7 +102,6 @@ public class CarSpawner : Script
         if (e.KeyCode == bati2Key)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
-            Ped player = Game.Player.Character;
             Vehicle Bati2 = World.CreateVehicle(VehicleHash.Bati2, vPosition);
             UI.Notify("Bati2 Spawned");
   
@@ -113,7 +109,6 @@ public class CarSpawner : Script
         if (e.KeyCode == le7bKey)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
-            Ped player = Game.Player.Character;
             Vehicle Le7b = World.CreateVehicle(VehicleHash.Le7b, vPosition);
             UI.Notify("Le7b Spawned");
 
@@ -121,7 +116,6 @@ public class CarSpawner : Script
         if (e.KeyCode == buzzardKey)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
-            Ped player = Game.Player.Character;
             Vehicle Buzzard = World.CreateVehicle(VehicleHash.Buzzard, vPosition);
             UI.Notify("Buzzard Spawned");
 
@@ -129,7 +123,6 @@ public class CarSpawner : Script
         if (e.KeyCode == blazer5Key)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
-            Ped player = Game.Player.Character;
             Vehicle Blazer5 = World.CreateVehicle(VehicleHash.Blazer5, vPosition);
             UI.Notify("Blazer5 Spawned");
 
@@ -137,7 +130,6 @@ public class CarSpawner : Script
         if (e.KeyCode == sanchezKey)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
-            Ped player = Game.Player.Character;
             Vehicle Sanchez = World.CreateVehicle(VehicleHash.Sanchez, vPosition);
             UI.Notify("Sanchez Spawned");
 
@@ -145,7 +137,6 @@ public class CarSpawner : Script
         if (e.KeyCode == shotaroKey)
         {
             Vector3 vPosition = Game.Player.Character.Position + Game.Player.Character.ForwardVector * 5f;
-            Ped player = Game.Player.Character;
             Vehicle Shotaro = World.CreateVehicle(VehicleHash.Shotaro, vPosition);
             UI.Notify("Shotaro Spawned");
 
